@@ -45,7 +45,7 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
 
         public override void FindText(string findText)
         {
-            // Returning here keeps any earlier matches and marks, since Clear is not reached.
+            this.Clear();
             if (this.syntaxEditor.Text.Length == 0) 
             {
                 this.FireFindCompleted();
@@ -53,7 +53,6 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
             }
            
 
-            this.Clear();
             this.lastString = findText;
             // An empty search text only clears; it still raises FindCompleted so the view can
             // reset its count.
@@ -73,14 +72,14 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
                 this.findReplaceResultSet=new FindReplaceResultSet();
                 this.findReplaceOptions = new FindReplaceOptions();
                 this.findReplaceOptions.FindText = String.Empty;
-                // Moving the caret to the start makes the next FindTextInternal search the whole
-                // document, because it searches from the caret onward.
-                this.syntaxEditor.Caret.Offset = 0;
                 if (this.syntaxEditor != null)
                 {
                     this.syntaxEditor.Document.FindReplace.ClearSpanIndicatorMarks();
                 }
             }
+            // Moving the caret to the start makes the next FindTextInternal search the whole
+            // document, because it searches from the caret onward.
+            this.syntaxEditor.Caret.Offset = 0;
             this.findReplaceResultSet = new FindReplaceResultSet();
             this.bookmarksItterator = 0;
         }

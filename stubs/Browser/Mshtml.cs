@@ -1,0 +1,253 @@
+// Stand-in for mshtml, Internet Explorer's document interfaces (stubs/): a document over the text
+// that AxSHDocVw.AxWebBrowser shows, its body, and text ranges that find, bookmark, colour, scroll
+// to and select spans of that text.
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace mshtml
+{
+    /// <summary>
+    /// The page loaded by one Navigate of an AxWebBrowser.
+    /// </summary>
+    public class HTMLDocument
+    {
+        private readonly HTMLBody bodyElement;
+
+        internal HTMLDocument(AxSHDocVw.AxWebBrowser browser, string text)
+        {
+            Browser = browser;
+            Text = text;
+            bodyElement = new HTMLBody(this);
+        }
+
+        public HTMLBody body
+        {
+            get
+            {
+                return bodyElement;
+            }
+        }
+
+        internal AxSHDocVw.AxWebBrowser Browser { get; private set; }
+
+        /// <summary>
+        /// The page's text, exactly as the browser shows it.
+        /// </summary>
+        internal string Text { get; private set; }
+
+        /// <summary>
+        /// False once the browser has navigated to another page; ranges then leave the display alone.
+        /// </summary>
+        internal bool IsShown
+        {
+            get
+            {
+                return Browser.Document == this && !Browser.View.IsDisposed;
+            }
+        }
+    }
+
+    public class HTMLBody
+    {
+        private readonly HTMLDocument document;
+
+        internal HTMLBody(HTMLDocument document)
+        {
+            this.document = document;
+        }
+
+        /// <summary>
+        /// A new range over the whole page text.
+        /// </summary>
+        public IHTMLTxtRange createTextRange()
+        {
+            return new HTMLTxtRange(document, 0, document.Text.Length);
+        }
+    }
+
+    /// <summary>
+    /// A span [start, end) of the page text.
+    /// </summary>
+    public interface IHTMLTxtRange
+    {
+        /// <summary>
+        /// Searches from the range's start to the end of the page. On a hit the range moves onto
+        /// it and true is returned; otherwise the range stays. Flags: 2 whole word, 4 match case.
+        /// count is taken as forward.
+        /// </summary>
+        bool findText(string String, int count, int Flags);
+
+        /// <summary>
+        /// An opaque string recording the range's start and end, for moveToBookmark.
+        /// </summary>
+        string getBookmark();
+
+        /// <summary>
+        /// Moves the range back to a bookmark from getBookmark; false (range unchanged) if the
+        /// string is not one or does not fit the page.
+        /// </summary>
+        bool moveToBookmark(string Bookmark);
+
+        /// <summary>
+        /// "BackColor" or "ForeColor" with a colour name colours the range's text; an empty name
+        /// or null puts back the browser's normal colour. The shown selection is kept. Other
+        /// commands and unknown colour names return false.
+        /// </summary>
+        bool execCommand(string cmdID, bool showUI, object value);
+
+        /// <summary>
+        /// Makes the range empty at its start (true) or its end (false).
+        /// </summary>
+        void collapse(bool Start);
+
+        /// <summary>
+        /// Scrolls the shown text so that the range's start (true) or end (false) is in view.
+        /// </summary>
+        void scrollIntoView(bool fStart);
+
+        /// <summary>
+        /// Selects the range in the shown text.
+        /// </summary>
+        void select();
+    }
+
+    internal sealed class HTMLTxtRange : IHTMLTxtRange
+    {
+        private const string BookmarkPrefix = "stub-range:";
+        private const int WholeWordFlag = 2;
+        private const int MatchCaseFlag = 4;
+
+        private readonly HTMLDocument document;
+        private int start;
+        private int end;
+
+        internal HTMLTxtRange(HTMLDocument document, int start, int end)
+        {
+            this.document = document;
+            this.start = start;
+            this.end = end;
+        }
+
+        public bool findText(string String, int count, int Flags)
+        {
+            if (String == null)
+            {
+                return false;
+            }
+            string text = document.Text;
+            int hit = Stubs.TextSearch.Find(text, String, start, text.Length,
+                (Flags & MatchCaseFlag) != 0, (Flags & WholeWordFlag) != 0);
+            if (hit < 0)
+            {
+                return false;
+            }
+            start = hit;
+            end = hit + String.Length;
+            return true;
+        }
+
+        public string getBookmark()
+        {
+            return BookmarkPrefix + start.ToString(CultureInfo.InvariantCulture) + ":"
+                + end.ToString(CultureInfo.InvariantCulture);
+        }
+
+        public bool moveToBookmark(string Bookmark)
+        {
+            if (Bookmark == null || !Bookmark.StartsWith(BookmarkPrefix, StringComparison.Ordinal))
+            {
+                return false;
+            }
+            string[] parts = Bookmark.Substring(BookmarkPrefix.Length).Split(':');
+            int newStart;
+            int newEnd;
+            if (parts.Length != 2
+                || !int.TryParse(parts[0], NumberStyles.None, CultureInfo.InvariantCulture, out newStart)
+                || !int.TryParse(parts[1], NumberStyles.None, CultureInfo.InvariantCulture, out newEnd)
+                || newStart > newEnd || newEnd > document.Text.Length)
+            {
+                return false;
+            }
+            start = newStart;
+            end = newEnd;
+            return true;
+        }
+
+        public bool execCommand(string cmdID, bool showUI, object value)
+        {
+            bool back = string.Equals(cmdID, "BackColor", StringComparison.OrdinalIgnoreCase);
+            bool fore = string.Equals(cmdID, "ForeColor", StringComparison.OrdinalIgnoreCase);
+            if (!back && !fore)
+            {
+                return false;
+            }
+
+            RichTextBox view = document.Browser.View;
+            string name = value == null ? string.Empty : value.ToString();
+            Color color;
+            if (name.Length == 0)
+            {
+                color = back ? view.BackColor : view.ForeColor;
+            }
+            else
+            {
+                color = Color.FromName(name);
+                if (!color.IsKnownColor)
+                {
+                    return false;
+                }
+            }
+            if (!document.IsShown)
+            {
+                return true;
+            }
+
+            int selectionStart = view.SelectionStart;
+            int selectionLength = view.SelectionLength;
+            view.Select(start, end - start);
+            if (back)
+            {
+                view.SelectionBackColor = color;
+            }
+            else
+            {
+                view.SelectionColor = color;
+            }
+            view.Select(selectionStart, selectionLength);
+            return true;
+        }
+
+        public void collapse(bool Start)
+        {
+            if (Start)
+            {
+                end = start;
+            }
+            else
+            {
+                start = end;
+            }
+        }
+
+        public void scrollIntoView(bool fStart)
+        {
+            if (!document.IsShown)
+            {
+                return;
+            }
+            RichTextBox view = document.Browser.View;
+            view.Select(fStart ? start : end, 0);
+            view.ScrollToCaret();
+        }
+
+        public void select()
+        {
+            if (document.IsShown)
+            {
+                document.Browser.View.Select(start, end - start);
+            }
+        }
+    }
+}
