@@ -13,6 +13,7 @@ namespace AxSHDocVw
     public class AxWebBrowser : Control
     {
         private readonly RichTextBox view;
+        private readonly mshtml.MonoBackColors monoBackColors;
         private mshtml.HTMLDocument document;
 
         public AxWebBrowser()
@@ -24,6 +25,10 @@ namespace AxSHDocVw
             view.BackColor = SystemColors.Window;
             view.ForeColor = SystemColors.WindowText;
             Controls.Add(view);
+            if (mshtml.MonoBackColors.AreNeeded)
+            {
+                monoBackColors = new mshtml.MonoBackColors(view);
+            }
         }
 
         /// <summary>
@@ -49,6 +54,18 @@ namespace AxSHDocVw
         }
 
         /// <summary>
+        /// The back colours of the shown text under Mono, where SelectionBackColor does not draw;
+        /// null elsewhere.
+        /// </summary>
+        internal mshtml.MonoBackColors MonoBackColors
+        {
+            get
+            {
+                return monoBackColors;
+            }
+        }
+
+        /// <summary>
         /// Loads a local HTML file, given as a plain path or a file:// URL, synchronously: the
         /// page's body text is shown and Document is a new document over it. Other URLs throw
         /// NotSupportedException.
@@ -70,7 +87,21 @@ namespace AxSHDocVw
                 path = uri.LocalPath;
             }
 
-            view.Text = PageText(File.ReadAllText(path));
+            string text = PageText(File.ReadAllText(path));
+            if (monoBackColors != null)
+            {
+                monoBackColors.Reset(0);
+            }
+            view.Text = text;
+            // A new page starts in the normal colours, whatever the old page's first character had.
+            view.SelectAll();
+            view.SelectionBackColor = view.BackColor;
+            view.SelectionColor = view.ForeColor;
+            view.Select(0, 0);
+            if (monoBackColors != null)
+            {
+                monoBackColors.Reset(view.TextLength);
+            }
             // The text is read back so that offsets match the box's own character positions.
             document = new mshtml.HTMLDocument(this, view.Text);
         }

@@ -19,6 +19,7 @@ namespace mshtml
         {
             Browser = browser;
             Text = text;
+            ForeColors = new Color[text.Length];
             bodyElement = new HTMLBody(this);
         }
 
@@ -36,6 +37,11 @@ namespace mshtml
         /// The page's text, exactly as the browser shows it.
         /// </summary>
         internal string Text { get; private set; }
+
+        /// <summary>
+        /// The fore colour given to each character of Text by execCommand; Empty is the normal one.
+        /// </summary>
+        internal Color[] ForeColors { get; private set; }
 
         /// <summary>
         /// False once the browser has navigated to another page; ranges then leave the display alone.
@@ -103,7 +109,8 @@ namespace mshtml
         void collapse(bool Start);
 
         /// <summary>
-        /// Scrolls the shown text so that the range's start (true) or end (false) is in view.
+        /// Scrolls the shown text so that the range's start (true) or end (false) is in view. The
+        /// caret is put there, so the shown selection becomes empty.
         /// </summary>
         void scrollIntoView(bool fStart);
 
@@ -203,6 +210,16 @@ namespace mshtml
             {
                 return true;
             }
+            if (back && document.Browser.MonoBackColors != null)
+            {
+                document.Browser.MonoBackColors.Set(start, end, name.Length == 0 ? Color.Empty : color);
+                return true;
+            }
+            if (fore && !SetForeColors(name.Length == 0 ? Color.Empty : color))
+            {
+                // Nothing changes; this also spares Mono laying all the text out again.
+                return true;
+            }
 
             int selectionStart = view.SelectionStart;
             int selectionLength = view.SelectionLength;
@@ -216,7 +233,28 @@ namespace mshtml
                 view.SelectionColor = color;
             }
             view.Select(selectionStart, selectionLength);
+            if (document.Browser.MonoBackColors != null)
+            {
+                document.Browser.MonoBackColors.LaidOut();
+            }
             return true;
+        }
+
+        /// <summary>
+        /// Records the fore colour of the range's characters; false if they all had it already.
+        /// </summary>
+        private bool SetForeColors(Color color)
+        {
+            bool changed = false;
+            for (int i = start; i < end; i++)
+            {
+                if (document.ForeColors[i] != color)
+                {
+                    document.ForeColors[i] = color;
+                    changed = true;
+                }
+            }
+            return changed;
         }
 
         public void collapse(bool Start)
@@ -247,6 +285,10 @@ namespace mshtml
             if (document.IsShown)
             {
                 document.Browser.View.Select(start, end - start);
+                if (document.Browser.MonoBackColors != null)
+                {
+                    document.Browser.MonoBackColors.Update();
+                }
             }
         }
     }

@@ -7,8 +7,8 @@ using System.Collections.Generic;
 namespace ActiproSoftware.SyntaxEditor
 {
     /// <summary>
-    /// The text shown in a SyntaxEditor. While on an editor its text is the editor's text, so typing
-    /// changes it and setting it changes what the editor shows; off an editor it keeps its own.
+    /// The text shown in a SyntaxEditor. Once on an editor its text is the editor's text, so typing
+    /// changes it and setting it changes what the editor shows.
     /// </summary>
     public class Document
     {
@@ -102,12 +102,6 @@ namespace ActiproSoftware.SyntaxEditor
             this.editor = newEditor;
             newEditor.Text = this.text;
         }
-
-        internal void Detach()
-        {
-            this.text = this.editor.Text;
-            this.editor = null;
-        }
     }
 
     /// <summary>
@@ -122,22 +116,6 @@ namespace ActiproSoftware.SyntaxEditor
         {
             this.line = line;
             this.character = character;
-        }
-
-        public int Line
-        {
-            get
-            {
-                return this.line;
-            }
-        }
-
-        public int Character
-        {
-            get
-            {
-                return this.character;
-            }
         }
 
         /// <summary>
@@ -155,11 +133,6 @@ namespace ActiproSoftware.SyntaxEditor
                 return this.line.CompareTo(other.line);
             }
             return this.character.CompareTo(other.character);
-        }
-
-        public override string ToString()
-        {
-            return "(" + this.line + ", " + this.character + ")";
         }
     }
 

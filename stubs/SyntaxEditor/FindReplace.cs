@@ -226,11 +226,6 @@ namespace ActiproSoftware.SyntaxEditor
                 return this.endOffset;
             }
         }
-
-        public override string ToString()
-        {
-            return "[" + this.startOffset + ", " + this.endOffset + ")";
-        }
     }
 
     /// <summary>

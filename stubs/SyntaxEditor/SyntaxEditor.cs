@@ -30,8 +30,7 @@ namespace ActiproSoftware.SyntaxEditor
         }
 
         /// <summary>
-        /// The document shown. Setting one takes it off any editor it was on and shows its text here;
-        /// the document this editor had before keeps its text.
+        /// The document shown. Setting one shows its text here.
         /// </summary>
         public Document Document
         {
@@ -41,18 +40,6 @@ namespace ActiproSoftware.SyntaxEditor
             }
             set
             {
-                if (value == null || value == this.document)
-                {
-                    return;
-                }
-                if (this.document != null)
-                {
-                    this.document.Detach();
-                }
-                if (value.Editor != null)
-                {
-                    value.Editor.Document = new Document();
-                }
                 this.document = value;
                 value.Attach(this);
             }
