@@ -32,6 +32,12 @@ namespace FindTextPanel.Tests
                 Assert.Equal(0, panel.Panel.FindTextPresenter.FindResultsCount);
                 Assert.False(clearButton.Visible);
                 Assert.True(prompt.Visible);
+
+                // Focus selects the whole text.
+                panel.Type("mill");
+                textBox.Select(0, 0);
+                form.ActiveControl = textBox;
+                Assert.Equal("mill", textBox.SelectedText);
             }
         }
 
