@@ -66,38 +66,12 @@ namespace AxSHDocVw
         }
 
         /// <summary>
-        /// Loads a local HTML file, given as a plain path or a file:// URL, synchronously: the
-        /// page's body text is shown and Document is a new document over it. Other URLs throw
-        /// NotSupportedException.
+        /// Loads a local HTML file, given as a path or a file:// URL, at once: the page's body text
+        /// is shown and Document is a new document over it.
         /// </summary>
         public void Navigate(string url)
         {
-            if (url == null)
-            {
-                throw new ArgumentNullException("url");
-            }
-            string path = url;
-            Uri uri;
-            if (Uri.TryCreate(url, UriKind.Absolute, out uri))
-            {
-                if (!uri.IsFile)
-                {
-                    throw new NotSupportedException("Only local files can be shown: " + url);
-                }
-                path = uri.LocalPath;
-            }
-
-            string text = PageText(File.ReadAllText(path));
-            if (monoBackColors != null)
-            {
-                monoBackColors.Reset(0);
-            }
-            view.Text = text;
-            // A new page starts in the normal colours, whatever the old page's first character had.
-            view.SelectAll();
-            view.SelectionBackColor = view.BackColor;
-            view.SelectionColor = view.ForeColor;
-            view.Select(0, 0);
+            view.Text = PageText(File.ReadAllText(new Uri(url).LocalPath));
             if (monoBackColors != null)
             {
                 monoBackColors.Reset(view.TextLength);

@@ -3,7 +3,6 @@
 // to and select spans of that text.
 using System;
 using System.Drawing;
-using System.Globalization;
 using System.Windows.Forms;
 
 namespace mshtml
@@ -19,7 +18,6 @@ namespace mshtml
         {
             Browser = browser;
             Text = text;
-            ForeColors = new Color[text.Length];
             bodyElement = new HTMLBody(this);
         }
 
@@ -38,21 +36,6 @@ namespace mshtml
         /// </summary>
         internal string Text { get; private set; }
 
-        /// <summary>
-        /// The fore colour given to each character of Text by execCommand; Empty is the normal one.
-        /// </summary>
-        internal Color[] ForeColors { get; private set; }
-
-        /// <summary>
-        /// False once the browser has navigated to another page; ranges then leave the display alone.
-        /// </summary>
-        internal bool IsShown
-        {
-            get
-            {
-                return Browser.Document == this && !Browser.View.IsDisposed;
-            }
-        }
     }
 
     public class HTMLBody
@@ -91,15 +74,13 @@ namespace mshtml
         string getBookmark();
 
         /// <summary>
-        /// Moves the range back to a bookmark from getBookmark; false (range unchanged) if the
-        /// string is not one or does not fit the page.
+        /// Moves the range back to a bookmark from getBookmark.
         /// </summary>
         bool moveToBookmark(string Bookmark);
 
         /// <summary>
         /// "BackColor" or "ForeColor" with a colour name colours the range's text; an empty name
-        /// or null puts back the browser's normal colour. The shown selection is kept. Other
-        /// commands and unknown colour names return false.
+        /// puts back the browser's normal colour. The shown selection is kept.
         /// </summary>
         bool execCommand(string cmdID, bool showUI, object value);
 
@@ -109,8 +90,7 @@ namespace mshtml
         void collapse(bool Start);
 
         /// <summary>
-        /// Scrolls the shown text so that the range's start (true) or end (false) is in view. The
-        /// caret is put there, so the shown selection becomes empty.
+        /// Scrolls the shown text so that the range's start (true) or end (false) is in view.
         /// </summary>
         void scrollIntoView(bool fStart);
 
@@ -122,7 +102,6 @@ namespace mshtml
 
     internal sealed class HTMLTxtRange : IHTMLTxtRange
     {
-        private const string BookmarkPrefix = "stub-range:";
         private const int WholeWordFlag = 2;
         private const int MatchCaseFlag = 4;
 
@@ -139,10 +118,6 @@ namespace mshtml
 
         public bool findText(string String, int count, int Flags)
         {
-            if (String == null)
-            {
-                return false;
-            }
             string text = document.Text;
             int hit = Stubs.TextSearch.Find(text, String, start, text.Length,
                 (Flags & MatchCaseFlag) != 0, (Flags & WholeWordFlag) != 0);
@@ -157,67 +132,26 @@ namespace mshtml
 
         public string getBookmark()
         {
-            return BookmarkPrefix + start.ToString(CultureInfo.InvariantCulture) + ":"
-                + end.ToString(CultureInfo.InvariantCulture);
+            return start + ":" + end;
         }
 
         public bool moveToBookmark(string Bookmark)
         {
-            if (Bookmark == null || !Bookmark.StartsWith(BookmarkPrefix, StringComparison.Ordinal))
-            {
-                return false;
-            }
-            string[] parts = Bookmark.Substring(BookmarkPrefix.Length).Split(':');
-            int newStart;
-            int newEnd;
-            if (parts.Length != 2
-                || !int.TryParse(parts[0], NumberStyles.None, CultureInfo.InvariantCulture, out newStart)
-                || !int.TryParse(parts[1], NumberStyles.None, CultureInfo.InvariantCulture, out newEnd)
-                || newStart > newEnd || newEnd > document.Text.Length)
-            {
-                return false;
-            }
-            start = newStart;
-            end = newEnd;
+            string[] parts = Bookmark.Split(':');
+            start = int.Parse(parts[0]);
+            end = int.Parse(parts[1]);
             return true;
         }
 
         public bool execCommand(string cmdID, bool showUI, object value)
         {
-            bool back = string.Equals(cmdID, "BackColor", StringComparison.OrdinalIgnoreCase);
-            bool fore = string.Equals(cmdID, "ForeColor", StringComparison.OrdinalIgnoreCase);
-            if (!back && !fore)
-            {
-                return false;
-            }
-
+            bool back = cmdID == "BackColor";
             RichTextBox view = document.Browser.View;
-            string name = value == null ? string.Empty : value.ToString();
-            Color color;
-            if (name.Length == 0)
-            {
-                color = back ? view.BackColor : view.ForeColor;
-            }
-            else
-            {
-                color = Color.FromName(name);
-                if (!color.IsKnownColor)
-                {
-                    return false;
-                }
-            }
-            if (!document.IsShown)
-            {
-                return true;
-            }
+            string name = (string)value;
+            Color color = name.Length == 0 ? (back ? view.BackColor : view.ForeColor) : Color.FromName(name);
             if (back && document.Browser.MonoBackColors != null)
             {
                 document.Browser.MonoBackColors.Set(start, end, name.Length == 0 ? Color.Empty : color);
-                return true;
-            }
-            if (fore && !SetForeColors(name.Length == 0 ? Color.Empty : color))
-            {
-                // Nothing changes; this also spares Mono laying all the text out again.
                 return true;
             }
 
@@ -240,23 +174,6 @@ namespace mshtml
             return true;
         }
 
-        /// <summary>
-        /// Records the fore colour of the range's characters; false if they all had it already.
-        /// </summary>
-        private bool SetForeColors(Color color)
-        {
-            bool changed = false;
-            for (int i = start; i < end; i++)
-            {
-                if (document.ForeColors[i] != color)
-                {
-                    document.ForeColors[i] = color;
-                    changed = true;
-                }
-            }
-            return changed;
-        }
-
         public void collapse(bool Start)
         {
             if (Start)
@@ -271,10 +188,6 @@ namespace mshtml
 
         public void scrollIntoView(bool fStart)
         {
-            if (!document.IsShown)
-            {
-                return;
-            }
             RichTextBox view = document.Browser.View;
             view.Select(fStart ? start : end, 0);
             view.ScrollToCaret();
@@ -282,13 +195,10 @@ namespace mshtml
 
         public void select()
         {
-            if (document.IsShown)
+            document.Browser.View.Select(start, end - start);
+            if (document.Browser.MonoBackColors != null)
             {
-                document.Browser.View.Select(start, end - start);
-                if (document.Browser.MonoBackColors != null)
-                {
-                    document.Browser.MonoBackColors.Update();
-                }
+                document.Browser.MonoBackColors.Update();
             }
         }
     }

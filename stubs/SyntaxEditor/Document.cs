@@ -83,7 +83,6 @@ namespace ActiproSoftware.SyntaxEditor
         public DocumentPosition OffsetToPosition(int offset)
         {
             string current = this.Text;
-            offset = Math.Max(0, Math.Min(offset, current.Length));
             int line = 0;
             int lineStart = 0;
             for (int i = 0; i < offset; i++)
@@ -161,7 +160,6 @@ namespace ActiproSoftware.SyntaxEditor
         public IToken GetTokenAtOffset(int offset)
         {
             string current = this.document.Text;
-            offset = Math.Max(0, Math.Min(offset, current.Length));
             if (offset == current.Length)
             {
                 return new Token(new TextRange(offset, offset));

@@ -42,20 +42,11 @@ namespace ActiproSoftware.SyntaxEditor
         /// <summary>
         /// Gives every hit of options.FindText in textRange a yellow back and red text in the editor,
         /// keeping the selection and caret as they were. The indicator type is not used: all marks look the same.
-        /// A document on no editor is not marked.
         /// </summary>
         public void MarkAll(FindReplaceOptions options, TextRange textRange, Type indicatorType)
         {
             SyntaxEditor editor = this.document.Editor;
-            if (editor == null)
-            {
-                return;
-            }
             List<TextRange> hits = this.Hits(options, textRange);
-            if (hits.Count == 0)
-            {
-                return;
-            }
             int selectionStart = editor.SelectionStart;
             int selectionLength = editor.SelectionLength;
             foreach (TextRange hit in hits)
@@ -74,10 +65,6 @@ namespace ActiproSoftware.SyntaxEditor
         public void ClearSpanIndicatorMarks()
         {
             SyntaxEditor editor = this.document.Editor;
-            if (editor == null || editor.TextLength == 0)
-            {
-                return;
-            }
             int selectionStart = editor.SelectionStart;
             int selectionLength = editor.SelectionLength;
             editor.Select(0, editor.TextLength);
@@ -90,12 +77,11 @@ namespace ActiproSoftware.SyntaxEditor
         {
             List<TextRange> hits = new List<TextRange>();
             string text = this.document.Text;
-            string phrase = options.FindText ?? string.Empty;
-            int end = Math.Max(0, Math.Min(textRange.EndOffset, text.Length));
-            int start = Math.Max(0, Math.Min(textRange.StartOffset, end));
-            while (phrase.Length > 0)
+            string phrase = options.FindText;
+            int start = textRange.StartOffset;
+            while (true)
             {
-                int hit = Stubs.TextSearch.Find(text, phrase, start, end, options.MatchCase, options.MatchWholeWord);
+                int hit = Stubs.TextSearch.Find(text, phrase, start, textRange.EndOffset, options.MatchCase, options.MatchWholeWord);
                 if (hit < 0)
                 {
                     break;
@@ -122,7 +108,7 @@ namespace ActiproSoftware.SyntaxEditor
             }
             set
             {
-                this.findText = value ?? string.Empty;
+                this.findText = value;
             }
         }
 
@@ -146,9 +132,6 @@ namespace ActiproSoftware.SyntaxEditor
             }
         }
 
-        /// <summary>
-        /// The hit at index; an index outside 0..Count-1 throws ArgumentOutOfRangeException.
-        /// </summary>
         public FindReplaceResult this[int index]
         {
             get

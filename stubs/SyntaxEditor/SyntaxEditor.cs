@@ -83,8 +83,7 @@ namespace ActiproSoftware.SyntaxEditor
             }
             set
             {
-                int offset = System.Math.Max(0, System.Math.Min(value, this.editor.TextLength));
-                this.editor.Select(offset, 0);
+                this.editor.Select(value, 0);
             }
         }
 
@@ -135,10 +134,7 @@ namespace ActiproSoftware.SyntaxEditor
         /// </summary>
         public void SelectRange(TextRange textRange)
         {
-            int length = this.editor.TextLength;
-            int start = System.Math.Max(0, System.Math.Min(textRange.StartOffset, length));
-            int end = System.Math.Max(start, System.Math.Min(textRange.EndOffset, length));
-            this.editor.Select(start, end - start);
+            this.editor.Select(textRange.StartOffset, textRange.EndOffset - textRange.StartOffset);
             this.editor.ScrollToCaret();
         }
     }
