@@ -74,7 +74,7 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
                     richTextBox.SelectionBackColor = richTextBox.BackColor;
                 }
             }
-            bookmarksArrayList.Clear();
+            base.Clear();
             bookmarksItterator = 0;
         }
 

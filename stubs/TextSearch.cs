@@ -1,5 +1,6 @@
 // Part of the stand-ins in stubs/: the plain-text search that the browser stand-in (mshtml
-// IHTMLTxtRange.findText) and the editor stand-in (SyntaxEditor FindReplace.FindAll) both do.
+// IHTMLTxtRange.findText) and the editor stand-in (SyntaxEditor FindReplace.FindAll) both do, and
+// the word characters that it and the editor's tokens share.
 using System;
 
 namespace Stubs
@@ -25,7 +26,10 @@ namespace Stubs
             return -1;
         }
 
-        private static bool IsWordChar(string text, int index)
+        /// <summary>
+        /// True when text has a letter, digit or underscore at index.
+        /// </summary>
+        public static bool IsWordChar(string text, int index)
         {
             return index >= 0 && index < text.Length && (char.IsLetterOrDigit(text[index]) || text[index] == '_');
         }

@@ -164,26 +164,21 @@ namespace ActiproSoftware.SyntaxEditor
             {
                 return new Token(new TextRange(offset, offset));
             }
-            if (!IsWordChar(current[offset]))
+            if (!Stubs.TextSearch.IsWordChar(current, offset))
             {
                 return new Token(new TextRange(offset, offset + 1));
             }
             int start = offset;
-            while (start > 0 && IsWordChar(current[start - 1]))
+            while (Stubs.TextSearch.IsWordChar(current, start - 1))
             {
                 start--;
             }
             int end = offset + 1;
-            while (end < current.Length && IsWordChar(current[end]))
+            while (Stubs.TextSearch.IsWordChar(current, end))
             {
                 end++;
             }
             return new Token(new TextRange(start, end));
-        }
-
-        private static bool IsWordChar(char c)
-        {
-            return char.IsLetterOrDigit(c) || c == '_';
         }
 
         private class Token : IToken

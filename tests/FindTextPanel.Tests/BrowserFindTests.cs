@@ -11,7 +11,7 @@ namespace FindTextPanel.Tests
         {
             using (AXBrowserForm form = Ui.Show(new AXBrowserForm()))
             {
-                PanelDriver panel = new PanelDriver(Ui.Field<FindTextPanelUserControl>(form, "findTextPanelUserControl1"));
+                PanelDriver panel = new PanelDriver(form);
                 RichTextBox page = (RichTextBox)Ui.Field<Control>(form, "axWebBrowser1").Controls[0];
 
                 panel.Type("cat");

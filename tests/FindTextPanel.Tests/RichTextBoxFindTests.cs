@@ -21,7 +21,7 @@ namespace FindTextPanel.Tests
         {
             using (RichTextBoxForm form = Ui.Show(new RichTextBoxForm()))
             {
-                PanelDriver panel = new PanelDriver(Ui.Field<FindTextPanelUserControl>(form, "findTextPanelUserControl1"));
+                PanelDriver panel = new PanelDriver(form);
                 RichTextBox box = Ui.Field<RichTextBox>(form, "richTextBox1");
                 List<int> hits = HitsOf(box.Text, "mill");
 
@@ -48,7 +48,7 @@ namespace FindTextPanel.Tests
         {
             using (RichTextBoxForm form = Ui.Show(new RichTextBoxForm()))
             {
-                PanelDriver panel = new PanelDriver(Ui.Field<FindTextPanelUserControl>(form, "findTextPanelUserControl1"));
+                PanelDriver panel = new PanelDriver(form);
 
                 panel.Type("river");
                 Assert.Equal("Found 2 times", panel.Label);
@@ -70,7 +70,7 @@ namespace FindTextPanel.Tests
         {
             using (RichTextBoxForm form = Ui.Show(new RichTextBoxForm()))
             {
-                PanelDriver panel = new PanelDriver(Ui.Field<FindTextPanelUserControl>(form, "findTextPanelUserControl1"));
+                PanelDriver panel = new PanelDriver(form);
 
                 panel.Type("mill");
                 Assert.True(panel.NextEnabled);

@@ -14,7 +14,7 @@ namespace FindTextPanel.Tests
         {
             using (RichTextBoxForm form = Ui.Show(new RichTextBoxForm()))
             {
-                PanelDriver panel = new PanelDriver(Ui.Field<FindTextPanelUserControl>(form, "findTextPanelUserControl1"));
+                PanelDriver panel = new PanelDriver(form);
                 PromptedTextBox textBox = Ui.Field<PromptedTextBox>(panel.Box.ThemedPromptTextBoxWithClearButton, "promptedTextBox1");
                 Label prompt = (Label)textBox.Controls[0];
                 CloseImageButtonEx clearButton = Ui.Field<CloseImageButtonEx>(panel.Box.ThemedPromptTextBoxWithClearButton, "closeImageButton1");
@@ -46,7 +46,7 @@ namespace FindTextPanel.Tests
         {
             using (RichTextBoxForm form = Ui.Show(new RichTextBoxForm()))
             {
-                PanelDriver panel = new PanelDriver(Ui.Field<FindTextPanelUserControl>(form, "findTextPanelUserControl1"));
+                PanelDriver panel = new PanelDriver(form);
                 panel.Type("mill");
                 Ui.Field<RichTextBox>(form, "richTextBox1").AppendText(" One more mill.");
                 panel.Panel.UpdateFindResults();

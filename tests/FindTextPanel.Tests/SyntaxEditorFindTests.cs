@@ -16,7 +16,7 @@ namespace FindTextPanel.Tests
             editor = Ui.Field<SyntaxEditor>(form, "syntaxEditor1");
             editor.Text = Lines;
             editor.Caret.Offset = caretOffset;
-            return new PanelDriver(Ui.Field<FindTextPanelUserControl>(form, "findTextPanelUserControl1"));
+            return new PanelDriver(form);
         }
 
         [Fact]

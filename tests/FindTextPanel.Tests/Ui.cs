@@ -61,6 +61,14 @@ namespace FindTextPanel.Tests
             Panel = panel;
         }
 
+        /// <summary>
+        /// The panel of one of the program's find forms.
+        /// </summary>
+        public PanelDriver(Form form)
+            : this(Ui.Field<FindTextPanelUserControl>(form, "findTextPanelUserControl1"))
+        {
+        }
+
         public ToolStripPromptTextBoxWithClearButton Box
         {
             get { return Ui.Field<ToolStripPromptTextBoxWithClearButton>(Panel, "toolStripPromptTextBoxWithClearButtonFindText"); }
