@@ -37,6 +37,15 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel.UserControls
             }
         }
 
+        /// <summary>
+        /// Mono's tool strip lays a hosted control out at its preferred size, so the size the host
+        /// was given is kept here.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return Size;
+        }
+
         private void InitializeComponent()
 		{
             this.SuspendLayout();

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using ActiproSoftware.SyntaxEditor;
 using Ralvelia.ElnoLin.Gui.FindTextPanel;
 using Ralvelia.ElnoLin.Gui.FindTextPanel.FindTextPanel.Testing;
@@ -83,6 +84,7 @@ namespace FindTextPanel.Tests
                 Assert.Equal(2, editor.SelectionLength);
                 panel.Type("0");
                 Assert.Equal("Phrase not found", panel.Label);
+                Assert.Equal(ToolStripItemPlacement.Main, Ui.Field<ToolStripLabel>(panel.Panel, "toolStripLabelInfo").Placement);
             }
         }
     }
