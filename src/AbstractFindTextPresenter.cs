@@ -86,7 +86,9 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
             }
             set
             {
+                matchCaseValueModel.ValueChanged -= new EventHandler(matchCaseValueModel_ValueChanged);
                 matchCaseValueModel = value;
+                matchCaseValueModel.ValueChanged += new EventHandler(matchCaseValueModel_ValueChanged);
             }
         }
 
@@ -98,7 +100,9 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
             }
             set
             {
+                matchWholeWordValueModel.ValueChanged -= new EventHandler(matchWholeWordValueModel_ValueChanged);
                 matchWholeWordValueModel = value;
+                matchWholeWordValueModel.ValueChanged += new EventHandler(matchWholeWordValueModel_ValueChanged);
             }
         }
         protected bool MatchCase

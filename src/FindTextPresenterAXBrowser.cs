@@ -176,9 +176,9 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
     #region ShowPositions
         
         /// <summary>
-        /// Errors from the bookmark lookup and from scrolling are swallowed, so
-        /// FireNavigationCompleted is still raised. With no hits, the lookup at index 0 throws and
-        /// the view does not move.
+        /// Errors from scrolling are swallowed, so FireNavigationCompleted is still raised. With no
+        /// hits, the lookup at index 0 throws; the view then does not move and no navigation event
+        /// is raised.
         /// </summary>
         public override void ShowNext()
      {
@@ -199,6 +199,7 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
          }
          catch (Exception)
          {
+             return;
          }
          try
          {
@@ -234,6 +235,7 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
          }
          catch (Exception)
          {
+             return;
          }
          try
          {

@@ -90,14 +90,14 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
             // caret instead of from the last shown match.
             this.bookmarksItterator = 0;
 
-            // Fails when the result set is empty, since the indexer below is then read with no
-            // entries.
+            // With an empty result set there is no match to show; only the navigation event is
+            // raised.
             if (this.bookmarksItterator >= this.findReplaceResultSet.Count)
             {
                 this.bookmarksItterator = 0;
             }
                 
-            FindReplaceResult findReplaceResult = this.findReplaceResultSet[this.bookmarksItterator];
+            FindReplaceResult findReplaceResult = this.findReplaceResultSet.Count > 0 ? this.findReplaceResultSet[this.bookmarksItterator] : null;
             if (findReplaceResult != null && this.syntaxEditor != null)
             {
                 DocumentPosition docPosition = this.syntaxEditor.Document.OffsetToPosition(findReplaceResult.TextRange.StartOffset);
@@ -136,15 +136,14 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
 
         public override void ShowPrevious()
         {
-            // From 0 this wraps to the last match; with no matches the index becomes -1 and the
-            // lookup below fails.
+            // From 0 this wraps to the last match; with no matches nothing is selected.
             --this.bookmarksItterator;
             if (this.bookmarksItterator == -1)
             {
                 this.bookmarksItterator = this.findReplaceResultSet.Count - 1;
             }
 
-            FindReplaceResult findReplaceResult = this.findReplaceResultSet[this.bookmarksItterator];
+            FindReplaceResult findReplaceResult = this.findReplaceResultSet.Count > 0 ? this.findReplaceResultSet[this.bookmarksItterator] : null;
             if (findReplaceResult != null && this.syntaxEditor != null)
             {
                 this.syntaxEditor.SelectedView.Selection.SelectRange(findReplaceResult.TextRange);

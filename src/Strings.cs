@@ -43,7 +43,7 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
         {
             // The base name must match the embedded resource name exactly, including case; a
             // mismatch only surfaces as a MissingManifestResourceException on the first lookup.
-            localResourceManager = new ResourceManager("Ralvelia.ElnoLin.GUI.FindTextPanel.Resources.Strings", Assembly.GetExecutingAssembly());
+            localResourceManager = new ResourceManager("Ralvelia.ElnoLin.Gui.FindTextPanel.Resources.Strings", Assembly.GetExecutingAssembly());
             cache = new Hashtable();
 
             // Create shortcut table

@@ -26,6 +26,19 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel.UserControls
             { this.ForeColor = System.Drawing.Color.Black; }
         }
 
+        /// <summary>
+        /// The renderer event is static, so the handler is taken off here or it would keep this
+        /// control alive.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                System.Windows.Forms.ToolStripManager.RendererChanged -= new EventHandler(ToolStripManager_RendererChanged);
+            }
+            base.Dispose(disposing);
+        }
+
         public bool IsRendered
         {
             // Only stored; nothing in this class reads it.

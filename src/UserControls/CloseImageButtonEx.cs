@@ -56,9 +56,11 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel.UserControls
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
-			// Here components owns the image list, so disposing it releases the images.
+			// Here components owns the image list, so disposing it releases the images; the tooltip
+			// is released on its own.
 			if (disposing)
 			{
+				closeImageButton1ToolTip1.Dispose();
 				if (components != null) 
 				{
 					components.Dispose();

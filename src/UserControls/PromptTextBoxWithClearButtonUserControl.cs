@@ -163,12 +163,13 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel.UserControls
         }
 
         /// <summary>
-        /// Empties the text, then runs the clear-button path so TextCleared is raised.
+        /// Runs the clear-button path, which empties the text and raises TextCleared. An already
+        /// empty box raises no TextChanged to reset ignoreTyping, so it is reset here.
         /// </summary>
         public void Clear()
         {
-            this.TextBoxText = string.Empty;
             this.closeImageButton1_ButtonClick(this, new EventArgs());
+            this.ignoreTyping = false;
         }
 
         #region Component Designer generated code
@@ -185,9 +186,10 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel.UserControls
         protected override void Dispose(bool disposing)
         {
             // components is never assigned in InitializeComponent, so it stays null and nothing is
-            // disposed through it.
+            // disposed through it; the typing timer is released on its own.
             if (disposing)
             {
+                timerTypingText.Dispose();
                 if (components != null)
                 {
                     components.Dispose();

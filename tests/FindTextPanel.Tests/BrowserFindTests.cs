@@ -38,6 +38,12 @@ namespace FindTextPanel.Tests
                 Assert.Equal("Found 4 times", panel.Label);
                 panel.Type("volcano");
                 Assert.Equal("Phrase not found", panel.Label);
+                // With no hits, Next and Previous leave the view and the label as they are.
+                panel.Panel.FindTextPresenter.ShowNext();
+                panel.Panel.FindTextPresenter.ShowPrevious();
+                Assert.Equal(first, page.SelectionStart);
+                Assert.Equal(3, page.SelectionLength);
+                Assert.Equal("Phrase not found", panel.Label);
             }
         }
     }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using Ralvelia.ElnoLin.Binding.Models;
 using Ralvelia.ElnoLin.Gui.FindTextPanel;
 using Xunit;
 
@@ -62,6 +63,16 @@ namespace FindTextPanel.Tests
                 Assert.Equal("Found 2 times", panel.Label);
                 panel.ToggleMatchWholeWord();
                 Assert.Equal("Found 6 times", panel.Label);
+
+                // Option models that a caller hands in are listened to as well.
+                IFindTextPresenter presenter = panel.Panel.FindTextPresenter;
+                presenter.MatchWholeWordValueModel = new ValueHolder(false);
+                presenter.MatchWholeWordValueModel.Value = true;
+                Assert.Equal("Found 2 times", panel.Label);
+                panel.Type("river");
+                presenter.MatchCaseValueModel = new ValueHolder(false);
+                presenter.MatchCaseValueModel.Value = true;
+                Assert.Equal("Found 1 time", panel.Label);
             }
         }
 

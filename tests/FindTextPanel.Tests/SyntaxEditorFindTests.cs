@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 using ActiproSoftware.SyntaxEditor;
 using Ralvelia.ElnoLin.Gui.FindTextPanel;
@@ -48,6 +49,10 @@ namespace FindTextPanel.Tests
                 Assert.Equal("Found 2 times", panel.Label);
                 panel.Type("delta");
                 Assert.Equal("Phrase not found", panel.Label);
+                // With no hits, Next and Previous select nothing.
+                panel.Panel.FindTextPresenter.ShowNext();
+                panel.Panel.FindTextPresenter.ShowPrevious();
+                Assert.Equal(0, editor.SelectionLength);
             }
         }
 
@@ -69,14 +74,19 @@ namespace FindTextPanel.Tests
             }
         }
 
+        private class DerivedRenderer : ToolStripProfessionalRenderer
+        {
+        }
+
         [Fact]
         public void ToolStripPanelOfTestFormFindsInItsEditor()
         {
+            PanelDriver panel;
             using (TestFormForm form = Ui.Show(new TestFormForm()))
             {
                 ToolStripFindTextPanel host = Ui.Field<ToolStripFindTextPanel>(form, "toolStripFindTextPanel2");
                 SyntaxEditor editor = Ui.Field<SyntaxEditor>(form, "syntaxEditor2");
-                PanelDriver panel = new PanelDriver((FindTextPanelUserControl)host.Control);
+                panel = new PanelDriver((FindTextPanelUserControl)host.Control);
 
                 panel.Type("45");
                 Assert.Equal("Found 1 time", panel.Label);
@@ -86,6 +96,14 @@ namespace FindTextPanel.Tests
                 Assert.Equal("Phrase not found", panel.Label);
                 Assert.Equal(ToolStripItemPlacement.Main, Ui.Field<ToolStripLabel>(panel.Panel, "toolStripLabelInfo").Placement);
             }
+
+            // A disposed panel no longer follows a change of renderer. Mono's tool strip host leaves
+            // a control whose window is gone undisposed, so it is disposed here.
+            panel.Panel.Dispose();
+            ToolStripRenderer renderer = ToolStripManager.Renderer;
+            ToolStripManager.Renderer = new DerivedRenderer();
+            ToolStripManager.Renderer = renderer;
+            Assert.NotEqual(Color.Black, panel.Panel.ForeColor);
         }
     }
 }
