@@ -1,6 +1,7 @@
 namespace Ralvelia.ElnoLin.Gui.FindTextPanel
 {
     using System;
+    using System.Collections.Generic;
     using System.Windows.Forms;
     using ActiproSoftware.SyntaxEditor;
 
@@ -117,13 +118,19 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
                 }
                 IToken token = this.syntaxEditor.Document.Tokens.GetTokenAtOffset(findReplaceResult.TextRange.StartOffset);
                 
-                // Only top-level outlining nodes are checked, so a match inside a collapsed nested
-                // node stays hidden if its parent is expanded.
-                foreach (OutliningNode node in this.syntaxEditor.Document.Outlining.RootNode)
+                // Every collapsed outlining node that holds the match is expanded, nested ones too,
+                // since the children of each node that holds it are checked in turn.
+                List<OutliningNode> nodes = new List<OutliningNode>(this.syntaxEditor.Document.Outlining.RootNode);
+                for (int i = 0; i < nodes.Count; i++)
                 {
-                    if (token.TextRange.StartOffset >= node.TextRange.StartOffset && token.TextRange.EndOffset <= node.TextRange.EndOffset && !node.Expanded)
+                    OutliningNode node = nodes[i];
+                    if (token.TextRange.StartOffset >= node.TextRange.StartOffset && token.TextRange.EndOffset <= node.TextRange.EndOffset)
                     {
-                        node.ToggleExpansion();
+                        if (!node.Expanded)
+                        {
+                            node.ToggleExpansion();
+                        }
+                        nodes.AddRange(node);
                     }
                 }
                 
