@@ -98,19 +98,7 @@ namespace ActiproSoftware.SyntaxEditor
     /// </summary>
     public class FindReplaceOptions
     {
-        private string findText = string.Empty;
-
-        public string FindText
-        {
-            get
-            {
-                return this.findText;
-            }
-            set
-            {
-                this.findText = value;
-            }
-        }
+        public string FindText { get; set; } = string.Empty;
 
         public bool MatchCase { get; set; }
 
