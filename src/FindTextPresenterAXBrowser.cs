@@ -90,8 +90,7 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
                     return null;
                 }
 
-                mshtml.IHTMLTxtRange tr = body.createTextRange();
-                return tr;
+                return body.createTextRange();
             }
         }
                 

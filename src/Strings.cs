@@ -90,8 +90,7 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
 
             // A missing key is cached as "<null>" too, so later lookups of it skip the resource
             // manager and callers must compare against "<null>", not null.
-            string result = "";
-            result = localResourceManager.GetString(resourceId);
+            string result = localResourceManager.GetString(resourceId);
             if (result == null)
                 result = "<null>";
             // The cache has no bound and no invalidation; a change of UI culture after the first
@@ -287,7 +286,7 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
 		private void SetControlString(string owner, Control control)
 		{
 			// get control type name.
-			string type = control.GetType().Name.ToString();
+			string type = control.GetType().Name;
 			
 			// Matching on the type name, not on the type itself, means subclasses with other names
 			// fall through to the generic branch.
@@ -347,8 +346,7 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
 						btn.Text = GetString(btn.Tag.ToString());			
 					else
 					{
-						string str= owner + "." + btn.Name;
-						btn.Text = GetString(str);
+						btn.Text = GetString(owner + "." + btn.Name);
 					}
 				}
 			}
@@ -432,8 +430,7 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
 				}
 				else
 				{
-					string str= owner + "." + control.Name;
-					control.Text = GetString(str);
+					control.Text = GetString(owner + "." + control.Name);
 				}
 			}
 			

@@ -189,9 +189,8 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel.UserControls
 		{
 		
 			
-			int enterKeyAVICode = 13;
 			// Enter arrives in KeyPress as carriage return, character 13.
-			if (e.KeyChar == (char)enterKeyAVICode)
+			if (e.KeyChar == (char)Keys.Enter)
 			{
 				if (EnterPressed != null)
 				{

@@ -55,13 +55,11 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel.UserControls
         {
             get 
             {
-                AvailablePromptTextBoxWithClearButton c = ((AvailablePromptTextBoxWithClearButton)this.Control);
-                return c.IsRendered; 
+                return this.ThemedPromptTextBoxWithClearButton.IsRendered; 
             }
             set 
             {
-                AvailablePromptTextBoxWithClearButton c = ((AvailablePromptTextBoxWithClearButton)this.Control);
-                c.IsRendered = value; 
+                this.ThemedPromptTextBoxWithClearButton.IsRendered = value; 
             }
         }
         #endregion
