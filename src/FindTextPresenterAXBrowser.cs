@@ -57,10 +57,10 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
             // browser is kept.
             set
             {
-                AxSHDocVw.AxWebBrowser webToSetter = value as AxSHDocVw.AxWebBrowser;
-                if (webToSetter != null)
+                AxSHDocVw.AxWebBrowser browserToSet = value as AxSHDocVw.AxWebBrowser;
+                if (browserToSet != null)
                 {
-                    axWebBrowser = webToSetter;
+                    axWebBrowser = browserToSet;
                 }
             }
         }

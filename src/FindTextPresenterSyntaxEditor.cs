@@ -24,10 +24,10 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel
             set
             {
                 // A value that is not a SyntaxEditor is ignored and the earlier editor stays.
-                ActiproSoftware.SyntaxEditor.SyntaxEditor tmpSe = value as ActiproSoftware.SyntaxEditor.SyntaxEditor;
-                if (tmpSe != null)
+                ActiproSoftware.SyntaxEditor.SyntaxEditor editorToSet = value as ActiproSoftware.SyntaxEditor.SyntaxEditor;
+                if (editorToSet != null)
                 {
-                    this.syntaxEditor = tmpSe;
+                    this.syntaxEditor = editorToSet;
                 }
             }
         }

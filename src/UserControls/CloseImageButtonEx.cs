@@ -20,17 +20,17 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel.UserControls
 		/// The tooltip is attached to the inner button, which receives the mouse, not to this
 		/// control.
 		/// </summary>
-		private ToolTip closeImageButton1ToolTip1 = new ToolTip();
+		private ToolTip buttonCloseToolTip = new ToolTip();
 		public string ToolTip
 		{
 			get
 			{
-				return closeImageButton1ToolTip1.GetToolTip(buttonClose);
+				return buttonCloseToolTip.GetToolTip(buttonClose);
 			}
 			set
 			{
-				closeImageButton1ToolTip1.SetToolTip(buttonClose, value);
-				closeImageButton1ToolTip1.Active = true;
+				buttonCloseToolTip.SetToolTip(buttonClose, value);
+				buttonCloseToolTip.Active = true;
 			}
 		}
 
@@ -60,7 +60,7 @@ namespace Ralvelia.ElnoLin.Gui.FindTextPanel.UserControls
 			// is released on its own.
 			if (disposing)
 			{
-				closeImageButton1ToolTip1.Dispose();
+				buttonCloseToolTip.Dispose();
 				if (components != null) 
 				{
 					components.Dispose();
